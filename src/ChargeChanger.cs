@@ -11,7 +11,7 @@ public class ChargeChanger : MonoBehaviour {
         if (collision.collider.gameObject.tag == "Particle" &&
             collision.collider.gameObject.GetComponent<BaseParticle>().Charge != ChangeTo)
         {
-			FAFAudio.PlaySound("SFX/Change");
+			RENSANEXAudio.PlaySound("SFX/Change");
             collision.collider.gameObject.GetComponent<BaseParticle>().SetCharge(ChangeTo);
         }
     }

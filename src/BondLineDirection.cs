@@ -1,0 +1,5 @@
+public enum BondLineDirection
+{
+	Attract,
+	Repel
+}

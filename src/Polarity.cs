@@ -1,0 +1,7 @@
+public enum Polarity
+{
+	Neutral,
+	Positive,
+	Negative,
+	Changeable
+}
