@@ -171,9 +171,9 @@ public class BaseParticle : MonoBehaviour
 			
 			if(c._colour == _colour) 
 			{
-				// Same colours destroy both: the other particle through its Burst, and this one
-				// below.
-				collision.gameObject.SendMessage("Burst");
+				// Same colours destroy both: the other particle through its Burst, unless it is
+				// invincible, and this one below.
+				if(!c.bInvincible) { collision.gameObject.SendMessage("Burst"); }
 				ParticleBurst p = Instantiate(GameGlobals.GetGlobalObjects().ParticleBurstPrefab, collision.contacts[0].point, Quaternion.identity) as ParticleBurst;
 				
 				// Atan2 takes (dx, dy) here, so the angle is measured from +y toward +x. For

@@ -125,7 +125,7 @@ public class ParticleTests : SceneTest
 	}
 
 	[Fact]
-	public void SameColourCollisionBurstsBothIntoABurstOfTheirColour()
+	public void SameColourCollisionBurstsBothIntoABurstOfTheirColourButNoInvincibleOne()
 	{
 		NegativeParticle a = Still(ParticleColour.Green, Polarity.Positive, 1, 0);
 		NegativeParticle b = Still(ParticleColour.Green, Polarity.Negative, 0, 0);
@@ -136,6 +136,11 @@ public class ParticleTests : SceneTest
 		Assert.Equal(Color.green, burst._Particles.startColor);
 		Assert.Equal(new Vector3(0.5f, 0), burst.transform.position);
 		Assert.Equal(90.0f, burst.transform.rotation.eulerAngles.z, 4);
+
+		NegativeParticle invincible = Still(ParticleColour.Green, Polarity.Positive, 3, 0);
+		invincible.bInvincible = true;
+		Scenes.Collide(Still(ParticleColour.Green, Polarity.Negative, 2, 0), invincible.gameObject);
+		Assert.Same(invincible, Assert.Single(Object.FindObjectsOfType(typeof(BaseParticle))));
 	}
 
 	[Fact]
