@@ -34,19 +34,16 @@ public class SaveGameDataIO
         // exceed the array sizes.
         for (int i = 0; i < 4; i++)
         {
-            string tmp = "ParticleColour" + i;
-            EncryptedPlayerPrefs.SetInt(tmp, GameGlobals.GameData.gameoptions.ParticleColour[i]);
+            EncryptedPlayerPrefs.SetInt("ParticleColour" + i, GameGlobals.GameData.gameoptions.ParticleColour[i]);
         }
         for (int i = 0; i < 256; i++)
         {
-            string tmp = "LevelState" + i;
-            EncryptedPlayerPrefs.SetInt(tmp, GameGlobals.GameData.gamestats.LevelState[i]);
+            EncryptedPlayerPrefs.SetInt("LevelState" + i, GameGlobals.GameData.gamestats.LevelState[i]);
         }
 
         for (int i = 0; i < 10; i++)
         {
-            string tmp = "WorldPlayed" + i;
-            EncryptedPlayerPrefs.SetInt(tmp, GameGlobals.GameData.gamestats.WorldPlayed[i]);
+            EncryptedPlayerPrefs.SetInt("WorldPlayed" + i, GameGlobals.GameData.gamestats.WorldPlayed[i]);
         }
     }
 
@@ -60,8 +57,7 @@ public class SaveGameDataIO
         
         for (int i = 0; i < 4; i++)
         {
-            string tmp = "ParticleColour" + i;
-            GameGlobals.GameData.gameoptions.ParticleColour[i] = EncryptedPlayerPrefs.GetInt(tmp);
+            GameGlobals.GameData.gameoptions.ParticleColour[i] = EncryptedPlayerPrefs.GetInt("ParticleColour" + i);
         }
 
         GameGlobals.GameData.gameoptions.bSoundOn = EncryptedPlayerPrefs.GetInt("bSoundbOn");
@@ -70,14 +66,12 @@ public class SaveGameDataIO
 
         for (int i = 0; i < 256; i++)
         {
-            string tmp = "LevelState" + i;
-            GameGlobals.GameData.gamestats.LevelState[i] = EncryptedPlayerPrefs.GetInt(tmp);
+            GameGlobals.GameData.gamestats.LevelState[i] = EncryptedPlayerPrefs.GetInt("LevelState" + i);
         }
 
         for (int i = 0; i < 10; i++)
         {
-            string tmp = "WorldPlayed" + i;
-            GameGlobals.GameData.gamestats.WorldPlayed[i] = EncryptedPlayerPrefs.GetInt(tmp);
+            GameGlobals.GameData.gamestats.WorldPlayed[i] = EncryptedPlayerPrefs.GetInt("WorldPlayed" + i);
         }
     }
 
@@ -116,7 +110,7 @@ public class SaveGameDataIO
 
         // Slot i holds colour i by default, so 0 to 3 in order.
         for (int i = 0; i < 4; i++)
-            GameGlobals.GameData.gameoptions.ParticleColour[i] = (int)i;
+            GameGlobals.GameData.gameoptions.ParticleColour[i] = i;
 
         for (int i = 0; i < 256; i++)
             GameGlobals.GameData.gamestats.LevelState[i] = -1;
