@@ -167,7 +167,7 @@ public class BaseParticle : MonoBehaviour
 		if(bInvincible) { return; }
 		if(collision.gameObject.tag == "Particle") 
 		{
-			BaseParticle c = collision.gameObject.GetComponent(typeof(BaseParticle)) as BaseParticle;
+			BaseParticle c = collision.gameObject.GetComponent<BaseParticle>();
 			
 			if(c._colour == _colour) 
 			{
@@ -183,7 +183,7 @@ public class BaseParticle : MonoBehaviour
 				
 				
 				
-				p.Setup(angle * 180/ Mathf.PI, MainGraphics.renderer.material.color) ;
+				p.Setup(angle * Mathf.Rad2Deg, MainGraphics.renderer.material.color) ;
 				
 				Burst();
 			}
